@@ -180,11 +180,12 @@ namespace RimWorld
 		public static void AdjustSeverity(Pawn pawn, HediffDef def, float offset)
 		{
 			var hediffs = pawn.health.hediffSet.hediffs;
-			if (!hediffs.Exists(h => h.def == def))
+			var hediff = hediffs.Find(h => h.def == def);
+			if (hediff == null)
 			{
-				hediffs.Add(new() { def = def });
+				hediffs.Add(hediff = new() { def = def });
 			}
-			hediffs.Find(h => h.def == def).Severity += offset;
+			hediff.Severity += offset;
 		}
 	}
 	public class PawnUtility { public static void GainComfortFromCellIfPossible(Pawn p) { } }
