@@ -23,7 +23,7 @@ namespace Verse
 	public class JobDef : Def { public Type driverClass; public int joyDuration, joyMaxParticipants; }
 	public class JoyGiverDef : Def { public JobDef jobDef; }
 	public class HediffStage { public string label; public float minSeverity; }
-	public class HediffDef : Def { public List<HediffStage> stages; public static HediffDef Named(string n) => (HediffDef)LoadedModManager.defs[n]; }
+	public class HediffDef : Def { public List<HediffStage> stages; public static HediffDef Named(string n) => DefDatabase<HediffDef>.GetNamed(n); }
 	public class MessageTypeDef : Def;
 	public class DefDatabase<T> { public static T GetNamed(string n) => (T)LoadedModManager.defs[n]; }
 	public record struct IntVec3(int x, int z)
