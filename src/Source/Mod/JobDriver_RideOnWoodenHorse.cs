@@ -31,8 +31,7 @@ namespace WoodenHorse
 			toil.tickAction = delegate
 			{
 				PawnUtility.GainComfortFromCellIfPossible(pawn);
-				float statValue = base.TargetThingB.GetStatValue(StatDefOf.EntertainmentStrengthFactor);
-				JoyUtility.JoyTickCheckEnd(pawn, JoyTickFullJoyAction.None, statValue);
+				JoyUtility.JoyTickCheckEnd(pawn, JoyTickFullJoyAction.None, TargetThingB.GetStatValue(StatDefOf.EntertainmentStrengthFactor));
 			};
 			toil.AddPreTickAction(delegate
 			{
@@ -44,16 +43,15 @@ namespace WoodenHorse
 					{
 						HealthUtility.AdjustSeverity(pawn, hediffDef, 0.03f);
 					}
-					int curStageIndex = pawn.health.hediffSet.hediffs.Find((Hediff h) => h.def.defName == "TMB_WoodenHorseHediff").CurStageIndex;
-					float num = ((curStageIndex < ChanceOfMasochist.Count) ? ChanceOfMasochist[curStageIndex] : 0.01f);
-					if (Rand.Value < num)
+					int curStageIndex = pawn.health.hediffSet.hediffs.Find(h => h.def.defName == "TMB_WoodenHorseHediff").CurStageIndex;
+					float chance = curStageIndex < ChanceOfMasochist.Count ? ChanceOfMasochist[curStageIndex] : 0.01f;
+					if (Rand.Value < chance)
 					{
-						TraitDef namedTemp = DefDatabase<TraitDef>.GetNamed("Masochist");
-						if (pawn.story != null && !pawn.story.traits.HasTrait(namedTemp))
+						TraitDef masochist = DefDatabase<TraitDef>.GetNamed("Masochist");
+						if (pawn.story != null && !pawn.story.traits.HasTrait(masochist))
 						{
-							int degree = PawnGenerator.RandomTraitDegree(namedTemp);
-							Trait newTrait = new Trait(namedTemp, degree);
-							pawn.story.traits.GainTrait(newTrait);
+							int degree = PawnGenerator.RandomTraitDegree(masochist);
+							pawn.story.traits.GainTrait(new Trait(masochist, degree));
 							Messages.Message("WoodenHorse.AwakeToMasochist".Translate(pawn.LabelShort).CapitalizeFirst(), new TargetInfo(pawn.Position, pawn.Map), MessageTypeDefOf.TaskCompletion);
 						}
 					}
