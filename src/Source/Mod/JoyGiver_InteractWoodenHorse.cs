@@ -8,8 +8,8 @@ namespace WoodenHorse
 	{
 		protected override Job TryGivePlayJob(Pawn pawn, Thing t)
 		{
-			IntVec3 intVec = t.Position + t.Rotation.FacingCell;
-			if (!intVec.Standable(t.Map))
+			IntVec3 frontCell = t.Position + t.Rotation.FacingCell;
+			if (!frontCell.Standable(t.Map))
 			{
 				return null;
 			}
@@ -17,7 +17,7 @@ namespace WoodenHorse
 			{
 				return null;
 			}
-			if (intVec.IsForbidden(pawn))
+			if (frontCell.IsForbidden(pawn))
 			{
 				return null;
 			}
@@ -25,7 +25,7 @@ namespace WoodenHorse
 			{
 				return null;
 			}
-			return new Job(def.jobDef, intVec, t);
+			return new Job(def.jobDef, frontCell, t);
 		}
 	}
 }
