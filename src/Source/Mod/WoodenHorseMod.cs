@@ -24,11 +24,11 @@ namespace WoodenHorse
 
 		public override void DoSettingsWindowContents(Rect inRect)
 		{
-			float num = inRect.y;
+			float curY = inRect.y;
 			Text.Font = GameFont.Small;
-			Rect rect = new Rect(inRect.x, num, 500f, Text.CalcHeight("WoodenHorse.ChanceOfMasochist".Translate(), 500f));
+			Rect rect = new Rect(inRect.x, curY, 500f, Text.CalcHeight("WoodenHorse.ChanceOfMasochist".Translate(), 500f));
 			Widgets.Label(rect, "WoodenHorse.ChanceOfMasochist".Translate());
-			num += rect.height + 8f;
+			curY += rect.height + 8f;
 			List<HediffStage> stages = HediffDef.Named("TMB_WoodenHorseHediff").stages;
 			if (!isInitBuffers)
 			{
@@ -42,9 +42,9 @@ namespace WoodenHorse
 			{
 				HediffStage hediffStage = stages[j];
 				string text = buffers[j];
-				Widgets.Label(new Rect(0f, num, 100f, 24f), hediffStage.label);
-				text = Widgets.TextField(new Rect(100f, num, 100f, 24f), text);
-				num += 24f;
+				Widgets.Label(new Rect(0f, curY, 100f, 24f), hediffStage.label);
+				text = Widgets.TextField(new Rect(100f, curY, 100f, 24f), text);
+				curY += 24f;
 				buffers[j] = text;
 				if (IsFullyTypedFloat(text) && float.TryParse(text, out var result))
 				{
