@@ -48,8 +48,7 @@ namespace WoodenHorse
 				buffers[j] = text;
 				if (IsFullyTypedFloat(text) && float.TryParse(text, out var result))
 				{
-					float chance = result / 100f;
-					settings.SetChanceOfMasochist(j, chance);
+					settings.SetChanceOfMasochist(j, result / 100f);
 				}
 			}
 			Text.Font = GameFont.Medium;
