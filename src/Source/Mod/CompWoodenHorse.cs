@@ -7,9 +7,7 @@ namespace WoodenHorse
 	{
 		public override string CompInspectStringExtra()
 		{
-			string text = "WoodenHorse.Direction".Translate();
-			string rotationLabel = GetRotationLabel(parent.Rotation);
-			return text + " : " + rotationLabel;
+			return "WoodenHorse.Direction".Translate() + " : " + GetRotationLabel(parent.Rotation);
 		}
 
 		private string GetRotationLabel(Rot4 rot)
